@@ -1,0 +1,132 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Configuration.Install;
+using System.Reflection;
+using Microsoft.Win32;
+using System.Diagnostics;
+using System.Collections.Generic;
+
+namespace InstallCompenent
+{
+    [RunInstaller(true)]
+    public partial class Installer1 : Installer
+     {
+        public Installer1()
+        {
+            InitializeComponent();
+        }
+
+
+
+        public static void Main()
+        {
+        }
+
+        protected override void OnAfterInstall(IDictionary savedState)
+        {
+            base.OnAfterInstall(savedState);
+            Assembly executableAssembly = Assembly.GetExecutingAssembly();
+            // Keep everything up to and including the last backslash, so "C:\App\Setup.dll"
+            // becomes "C:\App\". Every path below appends to this prefix.
+            string assemblyPath = executableAssembly.Location.Remove(executableAssembly.Location.LastIndexOf("\\"))+"\\";
+
+            // The app is started before the file type is registered, and Process.Start does not
+            // wait for it to exit.
+            Process.Start(assemblyPath + @"\dbquizshowsystem.exe");
+
+            string appPath = assemblyPath + "dbquizshowsystem.exe";
+            string extension = ".lls";
+            string fileTypeName = "顶伯竞赛系统备份文件";
+            string contentType = "text/plain";
+
+            RegistryKey extKey = Registry.ClassesRoot.OpenSubKey(extension);
+            RegistryKey commandKey;
+            object commandValue;
+            if (extKey != null && extKey.OpenSubKey("shell") != null && extKey.OpenSubKey("shell").OpenSubKey("open") != null && extKey.OpenSubKey("shell").OpenSubKey("open").OpenSubKey("command") != null)
+            {
+                commandKey = extKey.OpenSubKey("shell").OpenSubKey("open").OpenSubKey("command");
+                commandValue = commandKey.GetValue("");
+                // The match must be exact, including the " %1" suffix. Any other command, or a
+                // missing shell\open\command chain, causes the whole registration to be rewritten.
+                if (object.Equals(commandValue, appPath + " %1"))
+                {
+                    return;
+                }
+            }
+
+            // Passing false means no exception is thrown when the extension is absent. Any
+            // existing key and all its subkeys are removed first.
+            Registry.ClassesRoot.DeleteSubKeyTree(extension, false);
+            extKey = Registry.ClassesRoot.CreateSubKey(extension);
+            extKey.SetValue("文件类型", fileTypeName);
+            extKey.SetValue("Content Type", contentType);
+            RegistryKey iconKey = extKey.CreateSubKey("DefaultIcon");
+            iconKey.SetValue("", assemblyPath + "\\file.ico");
+            extKey = extKey.CreateSubKey("shell\\open\\command");
+            // This must stay identical to the string compared above; otherwise the registration is
+            // deleted and rebuilt on every install.
+            extKey.SetValue("", appPath + " %1");
+            extKey.Close();
+        }
+
+        public override void Install(IDictionary stateSaver)
+        {
+            base.Install(stateSaver);
+        }
+
+        protected override void OnBeforeInstall(IDictionary savedState)
+        {
+            base.OnBeforeInstall(savedState);
+        }
+
+        public override void Uninstall(IDictionary savedState)
+        {
+            base.Uninstall(savedState);
+        }
+
+        public override void Rollback(IDictionary savedState)
+        {
+            base.Rollback(savedState);
+        }
+    }
+}
+
+
+/////////////////////////////////////////////////////////////////
+namespace InstallCompenent
+{
+    partial class Installer1
+    {
+        /// <summary> 
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+        }
+
+        #endregion
+    }
+}
