@@ -27,9 +27,10 @@ namespace InstallCompenent
         {
             base.OnAfterInstall(savedState);
             Assembly executableAssembly = Assembly.GetExecutingAssembly();
-            // Keep everything up to and including the last backslash, so "C:\App\Setup.dll"
-            // becomes "C:\App\". Every path below appends to this prefix.
-            string assemblyPath = executableAssembly.Location.Remove(executableAssembly.Location.LastIndexOf("\\"))+"\\";
+            // Keep everything up to and including the last directory separator of this system, so
+            // "C:\App\Setup.dll" becomes "C:\App\" and "/opt/app/Setup.exe" becomes "/opt/app/". Every
+            // path below appends to this prefix.
+            string assemblyPath = executableAssembly.Location.Remove(executableAssembly.Location.LastIndexOf(System.IO.Path.DirectorySeparatorChar))+System.IO.Path.DirectorySeparatorChar;
 
             // The app is started before the file type is registered, and Process.Start does not
             // wait for it to exit.

@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Windows.Forms.Paway;
-using Paway.Helper;
 
 namespace MyProject
 {
@@ -183,7 +181,7 @@ namespace MyProject
 
                 // s is built from the tag captured at Load, not from strr, so the fallback section
                 // keeps the tag this control started with even after Tag is reassigned above.
-                string s = str_tag + MyModule.PStr_huanjiename + MyModule.Pstr_childhuanjiename;
+                string s = str_tag + MyModule.Str_huanjiename + MyModule.Str_childhuanjiename;
                 if (this.Visible == false)
                 {
                     return;

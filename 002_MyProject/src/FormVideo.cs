@@ -63,6 +63,7 @@ namespace MyProject
 
         public void Ini(string filepath)
         {
+            this.axwmp.URL = filepath;
         }
     }
 }

@@ -1,0 +1,11 @@
+CREATE TABLE 环节设置 (id INTEGER PRIMARY KEY AUTOINCREMENT, 名称 TEXT, 别名 TEXT, 是否显示规则 BOOLEAN, 规则 TEXT, 子环节 BOOLEAN);
+CREATE TABLE 系统设置 (id INTEGER PRIMARY KEY AUTOINCREMENT, 名称 TEXT, 别名 TEXT, 环节名称 TEXT, 分值 REAL, 是否随机 BOOLEAN, 是否显示答题卡 BOOLEAN, 是否倒计时 BOOLEAN, 抽题 BOOLEAN, 时间 INTEGER, 计时模式 INTEGER);
+CREATE TABLE 代表队信息 (id INTEGER PRIMARY KEY AUTOINCREMENT, 名称 TEXT, 答题器编号 TEXT, 得分 REAL);
+INSERT INTO 环节设置 (名称, 别名, 是否显示规则, 规则, 子环节) VALUES ('必答题', '必答题', 1, '必答题规则', 1);
+INSERT INTO 环节设置 (名称, 别名, 是否显示规则, 规则, 子环节) VALUES ('抢答题', '抢答题', 1, '抢答题规则', 0);
+INSERT INTO 系统设置 (名称, 别名, 环节名称, 分值, 是否随机, 是否显示答题卡, 是否倒计时, 抽题, 时间, 计时模式) VALUES ('第一轮', '第一轮', '必答题', 10, 0, 0, 1, 0, 30, 1);
+INSERT INTO 系统设置 (名称, 别名, 环节名称, 分值, 是否随机, 是否显示答题卡, 是否倒计时, 抽题, 时间, 计时模式) VALUES ('第二轮', '第二轮', '必答题', 20, 0, 0, 1, 0, 30, 1);
+INSERT INTO 系统设置 (名称, 别名, 环节名称, 分值, 是否随机, 是否显示答题卡, 是否倒计时, 抽题, 时间, 计时模式) VALUES ('抢答题', '抢答题', '抢答题', 10, 0, 0, 0, 0, 30, 1);
+INSERT INTO 代表队信息 (名称, 答题器编号, 得分) VALUES ('1号代表队', '1', 0);
+INSERT INTO 代表队信息 (名称, 答题器编号, 得分) VALUES ('2号代表队', '2', 0);
+INSERT INTO 代表队信息 (名称, 答题器编号, 得分) VALUES ('3号代表队', '3', 0);
