@@ -160,6 +160,7 @@ namespace MyProject
                     SaveBounds("代表队", score.Tag.ToString(), score);
                 }
                 SaveBounds(this.lab_guize.Tag.ToString(), "", this.lab_guize);
+                this.lab_guize.Visible = MyModule.bool_guize;
                 this.ShowMode();
             }
             foreach (Control_Pw pw in this.rounds)
