@@ -42,6 +42,46 @@ public class ProgramTests
     }
 
     [Fact]
+    public void RegistrationWindowRefusesAWrongCode()
+    {
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Baidu\BDLOG\meplugin"))
+        {
+            key.DeleteValue("KnowledgeContest", false);
+        }
+        MyModule.WhetherReg = false;
+        MyModule.machineCode = "abcdefghijklmnopqrstuvwx";
+        Form4 form = new Form4();
+        form.Show();
+        bool refused = false;
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+        timer.Interval = 200;
+        timer.Tick += delegate
+        {
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open.Text == "提示！");
+            if (box != null)
+            {
+                refused = true;
+                box.Close();
+            }
+        };
+        timer.Start();
+
+        form.Controls.OfType<TextBox>().Single(box => !box.ReadOnly).Text = "ABCDEFGHIJKLMNOPQRSTUVWX";
+        ((Button)form.AcceptButton).PerformClick();
+        timer.Stop();
+
+        Assert.True(refused);
+        Assert.False(MyModule.WhetherReg);
+        Assert.False(form.IsDisposed);
+        Assert.Equal("abcdefghijklmnopqrstuvwx", form.Controls.OfType<TextBox>().Single(box => box.ReadOnly).Text);
+        using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Baidu\BDLOG\meplugin"))
+        {
+            Assert.Null(key.GetValue("KnowledgeContest"));
+        }
+        form.Dispose();
+    }
+
+    [Fact]
     public void FormVideoClosesItselfWhenTheFileHasPlayed()
     {
         string file = Path.GetTempFileName();
