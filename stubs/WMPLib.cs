@@ -1,13 +1,15 @@
 // Stand-in for Windows Media Player's object (WMPLib); there is no COM or renderer here. A file
-// "plays" by being read through; a missing file never reaches the stopped state.
+// "plays" by being read through; a missing file plays nothing.
 namespace WMPLib
 {
     using System.IO;
 
     public enum WMPPlayState
     {
-        wmppsUndefined, wmppsStopped, wmppsPaused, wmppsPlaying, wmppsScanForward, wmppsScanReverse,
-        wmppsBuffering, wmppsWaiting, wmppsMediaEnded, wmppsTransitioning, wmppsReady, wmppsReconnecting
+        wmppsUndefined = 0,
+        wmppsStopped = 1,
+        wmppsPlaying = 3,
+        wmppsMediaEnded = 8
     }
 
     public interface IWMPControls
@@ -19,7 +21,6 @@ namespace WMPLib
     {
         string URL { get; set; }
         IWMPControls controls { get; }
-        WMPPlayState playState { get; }
     }
 
     public class WindowsMediaPlayerClass : WindowsMediaPlayer, IWMPControls
@@ -31,14 +32,9 @@ namespace WMPLib
             get { return this; }
         }
 
-        public WMPPlayState playState { get; private set; }
-
         public void play()
         {
-            if (ReadThrough(this.URL))
-            {
-                this.playState = WMPPlayState.wmppsStopped;
-            }
+            ReadThrough(this.URL);
         }
 
         /// <summary>
