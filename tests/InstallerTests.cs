@@ -23,9 +23,16 @@ public class InstallerTests
             Assert.True(installutil.WaitForExit(120000));
             Assert.Equal(0, installutil.ExitCode);
         }
-        string command = Directory.GetFiles(Path.Combine(dir, "registry"), "values.xml", SearchOption.AllDirectories)
-            .Single(file => file.ToLowerInvariant().EndsWith("/classesroot/.lls/shell/open/command/values.xml"));
-        return File.ReadAllText(command);
+        return File.ReadAllText(RegistryFile(dir, ".lls/shell/open/command"));
+    }
+
+    /// <summary>
+    /// The file in which Mono keeps the values of a key under HKEY_CLASSES_ROOT.
+    /// </summary>
+    private static string RegistryFile(string dir, string key)
+    {
+        return Directory.GetFiles(Path.Combine(dir, "registry"), "values.xml", SearchOption.AllDirectories)
+            .Single(file => file.ToLowerInvariant().EndsWith("/classesroot/" + key + "/values.xml"));
     }
 
     /// <summary>
@@ -83,9 +90,7 @@ public class InstallerTests
             Assert.Contains(">" + dir + "/dbquizshowsystem.exe %1<", first);
             Assert.Equal(first, second);
             Assert.Equal(written, Directory.GetFiles(keys, "values.xml", SearchOption.AllDirectories).Max(File.GetLastWriteTimeUtc));
-            string type = Directory.GetFiles(keys, "values.xml", SearchOption.AllDirectories)
-                .Single(file => file.ToLowerInvariant().EndsWith("/classesroot/.lls/values.xml"));
-            Assert.Contains("顶伯竞赛系统备份文件", File.ReadAllText(type));
+            Assert.Contains("顶伯竞赛系统备份文件", File.ReadAllText(RegistryFile(dir, ".lls")));
         }
         finally
         {

@@ -59,8 +59,14 @@ namespace MyProject
         /// </summary>
         private static T ReadIni<T>(string section, string key, string fallbackSection, T t_default, Func<string, T> parse)
         {
-            string value = ReadIni(section, key, Config().ReadValue(fallbackSection, key));
+            string value = ReadIniFallback(section, key, fallbackSection);
             return string.IsNullOrEmpty(value) ? t_default : parse(value);
+        }
+
+        private static string ReadIniFallback(string section, string key, string fallbackSection)
+        {
+            string value = Config().ReadValue(section, key);
+            return string.IsNullOrEmpty(value) ? Config().ReadValue(fallbackSection, key) : value;
         }
 
         public static int ReadIniInt(string section, string key, string fallbackSection, int int_default)
@@ -83,7 +89,7 @@ namespace MyProject
         /// </summary>
         public static ContentAlignment ReadIniTextAlign(string section, string key, string fallbackSection, ContentAlignment align_default)
         {
-            int index = Array.IndexOf(AlignCodes, ReadIni(section, key, Config().ReadValue(fallbackSection, key)));
+            int index = Array.IndexOf(AlignCodes, ReadIniFallback(section, key, fallbackSection));
             return index < 0 ? align_default : Aligns[index];
         }
 
@@ -153,16 +159,18 @@ namespace MyProject
             {
                 return false;
             }
-            Directory.CreateDirectory(Path.GetDirectoryName(PhotoPath(id, name)));
-            File.Copy(dialog.FileName, PhotoPath(id, name), true);
+            string path = PhotoPath(id, name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.Copy(dialog.FileName, path, true);
             return SetPhoto(control, id, name);
         }
 
         public static void SetNullImage(Control control, string id, string name, bool bool_value)
         {
-            if (File.Exists(PhotoPath(id, name)))
+            string path = PhotoPath(id, name);
+            if (File.Exists(path))
             {
-                File.Delete(PhotoPath(id, name));
+                File.Delete(path);
             }
             control.BackgroundImage = null;
         }
