@@ -104,6 +104,9 @@ public class ProgramTests
     [Fact]
     public void WindowShowsSubRoundsRuleTitleAndScores()
     {
+        // A quote in the round name must not break the sub-round query.
+        Fresh.Db.getsqlcom("update 环节设置 set 名称='必''答题' where 名称='必答题'");
+        Fresh.Db.getsqlcom("update 系统设置 set 环节名称='必''答题' where 环节名称='必答题'");
         Form1 window = new Form1();
         window.Show();
         Control_Pw round = window.Controls.OfType<Control_Pw>().Single(pw => pw.Str_name == "必答题");
@@ -120,7 +123,7 @@ public class ProgramTests
         Assert.Equal("必答题规则", rule.lab.Text);
 
         childs[1].Control_Pw_Click(childs[1], EventArgs.Empty);
-        Assert.Equal("必答题 第二轮 20分", window.Text);
+        Assert.Equal("必'答题 第二轮 20分", window.Text);
 
         Control_Score score = window.Controls.OfType<Control_Score>().Single(team => team.Str_name == "3号代表队");
         score.Lb_Name_Click(score, EventArgs.Empty);

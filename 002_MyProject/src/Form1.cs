@@ -5,6 +5,7 @@ namespace MyProject
     using System.Data;
     using System.Drawing;
     using System.Windows.Forms;
+    using Mono.Data.Sqlite;
 
     /// <summary>
     /// The contest window: team score tiles, round tiles, the sub-round tiles of the chosen round
@@ -76,7 +77,7 @@ namespace MyProject
             }
             this.Text = MyModule.Str_huanjiename;
             this.ShowRounds(false);
-            DataTable dt = this.MyMc.getDataTable("select * from 系统设置 where 环节名称='" + MyModule.Str_huanjiename.Replace("'", "''") + "'");
+            DataTable dt = this.MyMc.getDataTable("select * from 系统设置 where 环节名称=@name", new SqliteParameter("@name", MyModule.Str_huanjiename));
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 BasicControl child = new BasicControl(dt.Rows[i], i);

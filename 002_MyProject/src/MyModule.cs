@@ -72,12 +72,13 @@ namespace MyProject
             return conn;
         }
 
-        public DataTable getDataTable(string sql)
+        public DataTable getDataTable(string sql, params SqliteParameter[] parameters)
         {
             DataTable dt = new DataTable();
             using (SqliteConnection conn = this.Open())
             using (SqliteDataAdapter da = new SqliteDataAdapter(sql, conn))
             {
+                da.SelectCommand.Parameters.AddRange(parameters);
                 da.Fill(dt);
             }
             return dt;
