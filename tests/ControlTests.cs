@@ -114,6 +114,12 @@ public class ControlTests
         Assert.Equal("王's 轮", pw.Lb_Name.Text);
         Assert.Equal("王's 轮", Fresh.Value("select 别名 from 环节设置 where 名称='必答题'"));
         Assert.Equal("O'Neil", Fresh.Value("select 名称 from 系统设置 where id=" + child.ID));
+
+        // Opening the editor again offers the new name, so an unchanged OK keeps it.
+        pw.重命名ToolStripMenuItem_Click(pw, EventArgs.Empty);
+        Assert.Equal("王's 轮", pw.tb_name.Text);
+        pwOk.PerformClick();
+        Assert.Equal("王's 轮", Fresh.Value("select 别名 from 环节设置 where 名称='必答题'"));
         form.Dispose();
     }
 
@@ -132,6 +138,28 @@ public class ControlTests
         Assert.Equal("-10", score.tb_score.Text);
         Assert.Equal("-10", Fresh.Value("select 得分 from 代表队信息 where id=" + score.ID));
         Assert.Equal("0", Fresh.Value("select 得分 from 代表队信息 where 名称='1号代表队'"));
+
+        // A missing score shows as an empty label, and both count from 0.
+        Fresh.Db.getsqlcom("update 代表队信息 set 得分=NULL where 名称 in ('1号代表队', '3号代表队')");
+        Control_Score first = new Control_Score(Fresh.Row("select * from 代表队信息 where 名称='1号代表队'"), 0);
+        Control_Score third = new Control_Score(Fresh.Row("select * from 代表队信息 where 名称='3号代表队'"), 2);
+        first.tb_score_Click(first, EventArgs.Empty);
+        third.Lb_Name_Click(third, EventArgs.Empty);
+        Assert.Equal("-10", first.tb_score.Text);
+        Assert.Equal("-10", Fresh.Value("select 得分 from 代表队信息 where id=" + first.ID));
+        Assert.Equal("10", third.tb_score.Text);
+        Assert.Equal("10", Fresh.Value("select 得分 from 代表队信息 where id=" + third.ID));
+    }
+
+    [Fact]
+    public void SubRoundTileTakesTheBackgroundSetFromItsMenu()
+    {
+        BasicControl child = new BasicControl(Fresh.Row("select * from 系统设置 where 名称='第一轮'"), 0);
+        Assert.Equal(Color.White, child.panel2.BackColor);
+
+        child.ContextMenuStrip.Items["设置背景透明ToolStripMenuItem"].PerformClick();
+
+        Assert.Equal(Color.Transparent, child.panel2.BackColor);
     }
 
     [Fact]

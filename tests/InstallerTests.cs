@@ -71,7 +71,7 @@ public class InstallerTests
     [Fact]
     public void InstallRegistersTheBackupFileTypeOnceAndStartsTheProgram()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "install-" + Guid.NewGuid().ToString("N"));
+        string dir = Path.Combine(Path.GetTempPath(), "install " + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
         {
@@ -87,7 +87,8 @@ public class InstallerTests
             string second = Install(dir);
             Assert.True(StopProgram(dir, 30) > 0);
 
-            Assert.Contains(">" + dir + "/dbquizshowsystem.exe %1<", first);
+            // The registry file escapes the quotes that keep a path with spaces one argument.
+            Assert.Contains(">&quot;" + dir + "/dbquizshowsystem.exe&quot; &quot;%1&quot;<", first);
             Assert.Equal(first, second);
             Assert.Equal(written, Directory.GetFiles(keys, "values.xml", SearchOption.AllDirectories).Max(File.GetLastWriteTimeUtc));
             Assert.Contains("顶伯竞赛系统备份文件", File.ReadAllText(RegistryFile(dir, ".lls")));

@@ -48,9 +48,9 @@ namespace InstallCompenent
             {
                 commandKey = extKey.OpenSubKey("shell").OpenSubKey("open").OpenSubKey("command");
                 commandValue = commandKey.GetValue("");
-                // The match must be exact, including the " %1" suffix. Any other command, or a
+                // The match must be exact, quotes and the "%1" argument included. Any other command, or a
                 // missing shell\open\command chain, causes the whole registration to be rewritten.
-                if (object.Equals(commandValue, appPath + " %1"))
+                if (object.Equals(commandValue, "\"" + appPath + "\" \"%1\""))
                 {
                     return;
                 }
@@ -67,7 +67,7 @@ namespace InstallCompenent
             extKey = extKey.CreateSubKey("shell\\open\\command");
             // This must stay identical to the string compared above; otherwise the registration is
             // deleted and rebuilt on every install.
-            extKey.SetValue("", appPath + " %1");
+            extKey.SetValue("", "\"" + appPath + "\" \"%1\"");
             extKey.Close();
         }
 

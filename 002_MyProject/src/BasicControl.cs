@@ -80,7 +80,7 @@ namespace MyProject
                 {
                     // With no stored picture, the stored background colour applies, white by
                     // default.
-                    panel2.BackColor = Class_Function.ReadIniColor("二级选择按钮", "背景颜色", "White");
+                    panel2.BackColor = Class_Function.ReadIniColor(str_huanjiename + "二级选择按钮", "背景颜色", "White");
                 }
                 else
                 {
@@ -265,7 +265,7 @@ namespace MyProject
             tb_name.Visible = false;
             button1.Visible = false;
             Lb_Name.Visible = true;
-            Lb_Name.Text = temp_text;
+            Str_name = temp_text;
             // Single quotes are doubled so a name containing one stays a single SQL string
             // literal.
             MyMc.getsqlcom("update 系统设置 set 名称='" + temp_text.Replace("'", "''") + "' where id=" + ID);

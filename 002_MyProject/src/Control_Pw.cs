@@ -66,7 +66,7 @@ namespace MyProject
                 this.tb_name.Visible = false;
                 this.button1.Visible = false;
                 this.Lb_Name.Visible = true;
-                this.Lb_Name.Text = text;
+                this.Str_name = text;
                 MyModule local1 = this.MyMc;
                 // Doubling single quotes keeps a name containing an apostrophe inside the SQL
                 // literal. ID is an int and is appended as is.

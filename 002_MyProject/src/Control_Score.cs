@@ -245,11 +245,12 @@ namespace MyProject
         }
         public void Lb_Name_Click(object sender, EventArgs e)
         {
-            string str_sql = " update 代表队信息 set  得分=得分+" + MyModule.dou_fz + " where id =" + ID;
+            string str_sql = " update 代表队信息 set  得分=ifnull(得分,0)+" + MyModule.dou_fz + " where id =" + ID;
             MyMc.getsqlcom(str_sql);
             // The database and the label are each changed by the same amount. The label is not
             // re-read, so it only matches the database if both started equal.
-            tb_score.Text = (MyModule.dou_fz + double.Parse(tb_score.Text)).ToString();
+            // An empty label is a zero score, as Str_Score and a missing stored score show it.
+            tb_score.Text = (MyModule.dou_fz + (tb_score.Text == "" ? 0 : double.Parse(tb_score.Text))).ToString();
             if (MyModule.bool_yingyue)
             {
                 // A new player is created for each click, so repeated clicks can overlap their
@@ -261,9 +262,9 @@ namespace MyProject
         }
         public void tb_score_Click(object sender, EventArgs e)
         {
-            string str_sql = " update 代表队信息 set  得分=得分-" + MyModule.dou_fz + " where id =" + ID;
+            string str_sql = " update 代表队信息 set  得分=ifnull(得分,0)-" + MyModule.dou_fz + " where id =" + ID;
             MyMc.getsqlcom(str_sql);
-            tb_score.Text = (double.Parse(tb_score.Text) - MyModule.dou_fz).ToString();
+            tb_score.Text = ((tb_score.Text == "" ? 0 : double.Parse(tb_score.Text)) - MyModule.dou_fz).ToString();
             if (MyModule.bool_yingyue)
             {
                 WMPLib.WindowsMediaPlayer PClass = new WMPLib.WindowsMediaPlayerClass();
