@@ -207,7 +207,7 @@ namespace MyProject
         private void 设置背景颜色ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Only when a colour is chosen is the stored picture cleared and the format reapplied.
-            if (Class_Function.SetColor(str_huanjiename + "二级选择按钮", "背景颜色", Lb_Name))
+            if (Class_Function.SetColor(str_huanjiename + "二级选择按钮", "背景颜色", panel2))
             {
                 Class_Function.SetNullImage(panel2, "10", "背景图片", false);
                 SetFormat();
