@@ -37,6 +37,8 @@ namespace InstallCompenent
             Process.Start(assemblyPath + @"\dbquizshowsystem.exe");
 
             string appPath = assemblyPath + "dbquizshowsystem.exe";
+            // Quoted, so a path with spaces stays one program path and one file argument.
+            string command = "\"" + appPath + "\" \"%1\"";
             string extension = ".lls";
             string fileTypeName = "顶伯竞赛系统备份文件";
             string contentType = "text/plain";
@@ -48,9 +50,9 @@ namespace InstallCompenent
             {
                 commandKey = extKey.OpenSubKey("shell").OpenSubKey("open").OpenSubKey("command");
                 commandValue = commandKey.GetValue("");
-                // The match must be exact, quotes and the "%1" argument included. Any other command, or a
+                // The match must be exact, quotes included. Any other command, or a
                 // missing shell\open\command chain, causes the whole registration to be rewritten.
-                if (object.Equals(commandValue, "\"" + appPath + "\" \"%1\""))
+                if (object.Equals(commandValue, command))
                 {
                     return;
                 }
@@ -67,7 +69,7 @@ namespace InstallCompenent
             extKey = extKey.CreateSubKey("shell\\open\\command");
             // This must stay identical to the string compared above; otherwise the registration is
             // deleted and rebuilt on every install.
-            extKey.SetValue("", "\"" + appPath + "\" \"%1\"");
+            extKey.SetValue("", command);
             extKey.Close();
         }
 
