@@ -34,7 +34,7 @@ namespace InstallCompenent
 
             // The app is started before the file type is registered, and Process.Start does not
             // wait for it to exit.
-            Process.Start(assemblyPath + @"\dbquizshowsystem.exe");
+            Process.Start(assemblyPath + "dbquizshowsystem.exe");
 
             string appPath = assemblyPath + "dbquizshowsystem.exe";
             // Quoted, so a path with spaces stays one program path and one file argument.
@@ -65,7 +65,7 @@ namespace InstallCompenent
             extKey.SetValue("文件类型", fileTypeName);
             extKey.SetValue("Content Type", contentType);
             RegistryKey iconKey = extKey.CreateSubKey("DefaultIcon");
-            iconKey.SetValue("", assemblyPath + "\\file.ico");
+            iconKey.SetValue("", assemblyPath + "file.ico");
             extKey = extKey.CreateSubKey("shell\\open\\command");
             // This must stay identical to the string compared above; otherwise the registration is
             // deleted and rebuilt on every install.
