@@ -40,17 +40,17 @@ namespace MyProject
             this.设置背景透明ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
             this.对齐ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.左对方ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.左对齐ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.居中ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.右对齐ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.垂直居左水平居左ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.直居左水平居右ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.直居左水平居左ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.垂直居上水平居左ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.垂直居上水平居中ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.垂直居上水平居右ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.垂直居右水平居左ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.垂直居右水平居中ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.垂直居右水平居右ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.垂直居下水平居左ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.垂直居下水平居中ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.垂直居下水平居右ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.contextMenuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -135,27 +135,27 @@ namespace MyProject
             // 对齐ToolStripMenuItem
             // 
             this.对齐ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.左对方ToolStripMenuItem,
+            this.左对齐ToolStripMenuItem,
             this.居中ToolStripMenuItem,
             this.右对齐ToolStripMenuItem,
             this.toolStripSeparator1,
-            this.垂直居左水平居左ToolStripMenuItem,
-            this.直居左水平居右ToolStripMenuItem,
-            this.直居左水平居左ToolStripMenuItem,
+            this.垂直居上水平居左ToolStripMenuItem,
+            this.垂直居上水平居中ToolStripMenuItem,
+            this.垂直居上水平居右ToolStripMenuItem,
             this.toolStripSeparator2,
-            this.垂直居右水平居左ToolStripMenuItem,
-            this.垂直居右水平居中ToolStripMenuItem,
-            this.垂直居右水平居右ToolStripMenuItem});
+            this.垂直居下水平居左ToolStripMenuItem,
+            this.垂直居下水平居中ToolStripMenuItem,
+            this.垂直居下水平居右ToolStripMenuItem});
             this.对齐ToolStripMenuItem.Name = "对齐ToolStripMenuItem";
             this.对齐ToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.对齐ToolStripMenuItem.Text = "设置对齐方式";
             // 
-            // 左对方ToolStripMenuItem
+            // 左对齐ToolStripMenuItem
             // 
-            this.左对方ToolStripMenuItem.Name = "左对方ToolStripMenuItem";
-            this.左对方ToolStripMenuItem.Size = new System.Drawing.Size(172, 22);
-            this.左对方ToolStripMenuItem.Text = "垂直居中水平居左";
-            this.左对方ToolStripMenuItem.Click += new System.EventHandler(this.左对方ToolStripMenuItem_Click);
+            this.左对齐ToolStripMenuItem.Name = "左对齐ToolStripMenuItem";
+            this.左对齐ToolStripMenuItem.Size = new System.Drawing.Size(172, 22);
+            this.左对齐ToolStripMenuItem.Text = "垂直居中水平居左";
+            this.左对齐ToolStripMenuItem.Click += new System.EventHandler(this.左对齐ToolStripMenuItem_Click);
             // 
             // 居中ToolStripMenuItem
             // 
@@ -176,52 +176,52 @@ namespace MyProject
             this.toolStripSeparator1.Name = "toolStripSeparator1";
             this.toolStripSeparator1.Size = new System.Drawing.Size(169, 6);
             // 
-            // 垂直居左水平居左ToolStripMenuItem
+            // 垂直居上水平居左ToolStripMenuItem
             // 
-            this.垂直居左水平居左ToolStripMenuItem.Name = "垂直居左水平居左ToolStripMenuItem";
-            this.垂直居左水平居左ToolStripMenuItem.Size = new System.Drawing.Size(172, 22);
-            this.垂直居左水平居左ToolStripMenuItem.Text = "垂直居上水平居左";
-            this.垂直居左水平居左ToolStripMenuItem.Click += new System.EventHandler(this.垂直居左水平居左ToolStripMenuItem_Click);
+            this.垂直居上水平居左ToolStripMenuItem.Name = "垂直居上水平居左ToolStripMenuItem";
+            this.垂直居上水平居左ToolStripMenuItem.Size = new System.Drawing.Size(172, 22);
+            this.垂直居上水平居左ToolStripMenuItem.Text = "垂直居上水平居左";
+            this.垂直居上水平居左ToolStripMenuItem.Click += new System.EventHandler(this.垂直居上水平居左ToolStripMenuItem_Click);
             // 
-            // 直居左水平居右ToolStripMenuItem
+            // 垂直居上水平居中ToolStripMenuItem
             // 
-            this.直居左水平居右ToolStripMenuItem.Name = "直居左水平居右ToolStripMenuItem";
-            this.直居左水平居右ToolStripMenuItem.Size = new System.Drawing.Size(172, 22);
-            this.直居左水平居右ToolStripMenuItem.Text = "垂直居上水平居中";
-            this.直居左水平居右ToolStripMenuItem.Click += new System.EventHandler(this.直居左水平居右ToolStripMenuItem_Click);
+            this.垂直居上水平居中ToolStripMenuItem.Name = "垂直居上水平居中ToolStripMenuItem";
+            this.垂直居上水平居中ToolStripMenuItem.Size = new System.Drawing.Size(172, 22);
+            this.垂直居上水平居中ToolStripMenuItem.Text = "垂直居上水平居中";
+            this.垂直居上水平居中ToolStripMenuItem.Click += new System.EventHandler(this.垂直居上水平居中ToolStripMenuItem_Click);
             // 
-            // 直居左水平居左ToolStripMenuItem
+            // 垂直居上水平居右ToolStripMenuItem
             // 
-            this.直居左水平居左ToolStripMenuItem.Name = "直居左水平居左ToolStripMenuItem";
-            this.直居左水平居左ToolStripMenuItem.Size = new System.Drawing.Size(172, 22);
-            this.直居左水平居左ToolStripMenuItem.Text = "垂直居上水平居右";
-            this.直居左水平居左ToolStripMenuItem.Click += new System.EventHandler(this.直居左水平居左ToolStripMenuItem_Click);
+            this.垂直居上水平居右ToolStripMenuItem.Name = "垂直居上水平居右ToolStripMenuItem";
+            this.垂直居上水平居右ToolStripMenuItem.Size = new System.Drawing.Size(172, 22);
+            this.垂直居上水平居右ToolStripMenuItem.Text = "垂直居上水平居右";
+            this.垂直居上水平居右ToolStripMenuItem.Click += new System.EventHandler(this.垂直居上水平居右ToolStripMenuItem_Click);
             // 
             // toolStripSeparator2
             // 
             this.toolStripSeparator2.Name = "toolStripSeparator2";
             this.toolStripSeparator2.Size = new System.Drawing.Size(169, 6);
             // 
-            // 垂直居右水平居左ToolStripMenuItem
+            // 垂直居下水平居左ToolStripMenuItem
             // 
-            this.垂直居右水平居左ToolStripMenuItem.Name = "垂直居右水平居左ToolStripMenuItem";
-            this.垂直居右水平居左ToolStripMenuItem.Size = new System.Drawing.Size(172, 22);
-            this.垂直居右水平居左ToolStripMenuItem.Text = "垂直居下水平居左";
-            this.垂直居右水平居左ToolStripMenuItem.Click += new System.EventHandler(this.垂直居右水平居左ToolStripMenuItem_Click);
+            this.垂直居下水平居左ToolStripMenuItem.Name = "垂直居下水平居左ToolStripMenuItem";
+            this.垂直居下水平居左ToolStripMenuItem.Size = new System.Drawing.Size(172, 22);
+            this.垂直居下水平居左ToolStripMenuItem.Text = "垂直居下水平居左";
+            this.垂直居下水平居左ToolStripMenuItem.Click += new System.EventHandler(this.垂直居下水平居左ToolStripMenuItem_Click);
             // 
-            // 垂直居右水平居中ToolStripMenuItem
+            // 垂直居下水平居中ToolStripMenuItem
             // 
-            this.垂直居右水平居中ToolStripMenuItem.Name = "垂直居右水平居中ToolStripMenuItem";
-            this.垂直居右水平居中ToolStripMenuItem.Size = new System.Drawing.Size(172, 22);
-            this.垂直居右水平居中ToolStripMenuItem.Text = "垂直居下水平居中";
-            this.垂直居右水平居中ToolStripMenuItem.Click += new System.EventHandler(this.垂直居右水平居中ToolStripMenuItem_Click);
+            this.垂直居下水平居中ToolStripMenuItem.Name = "垂直居下水平居中ToolStripMenuItem";
+            this.垂直居下水平居中ToolStripMenuItem.Size = new System.Drawing.Size(172, 22);
+            this.垂直居下水平居中ToolStripMenuItem.Text = "垂直居下水平居中";
+            this.垂直居下水平居中ToolStripMenuItem.Click += new System.EventHandler(this.垂直居下水平居中ToolStripMenuItem_Click);
             // 
-            // 垂直居右水平居右ToolStripMenuItem
+            // 垂直居下水平居右ToolStripMenuItem
             // 
-            this.垂直居右水平居右ToolStripMenuItem.Name = "垂直居右水平居右ToolStripMenuItem";
-            this.垂直居右水平居右ToolStripMenuItem.Size = new System.Drawing.Size(172, 22);
-            this.垂直居右水平居右ToolStripMenuItem.Text = "垂直居下水平居右";
-            this.垂直居右水平居右ToolStripMenuItem.Click += new System.EventHandler(this.垂直居右水平居右ToolStripMenuItem_Click);
+            this.垂直居下水平居右ToolStripMenuItem.Name = "垂直居下水平居右ToolStripMenuItem";
+            this.垂直居下水平居右ToolStripMenuItem.Size = new System.Drawing.Size(172, 22);
+            this.垂直居下水平居右ToolStripMenuItem.Text = "垂直居下水平居右";
+            this.垂直居下水平居右ToolStripMenuItem.Click += new System.EventHandler(this.垂直居下水平居右ToolStripMenuItem_Click);
             // 
             // Control_Biaoqian
             // 
@@ -252,17 +252,17 @@ namespace MyProject
         public System.Windows.Forms.Label lab;
         private System.Windows.Forms.ToolStripMenuItem 重置背景图片ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 对齐ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem 左对方ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 左对齐ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 居中ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 右对齐ToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-        private System.Windows.Forms.ToolStripMenuItem 垂直居左水平居左ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem 直居左水平居右ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem 直居左水平居左ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 垂直居上水平居左ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 垂直居上水平居中ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 垂直居上水平居右ToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-        private System.Windows.Forms.ToolStripMenuItem 垂直居右水平居左ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem 垂直居右水平居中ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem 垂直居右水平居右ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 垂直居下水平居左ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 垂直居下水平居中ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 垂直居下水平居右ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 设置背景颜色ToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
         private System.Windows.Forms.ToolStripMenuItem 设置背景透明ToolStripMenuItem;

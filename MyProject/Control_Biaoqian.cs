@@ -426,7 +426,7 @@ namespace MyProject
             SetFormat(str);
         }
 
-        private void 左对方ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 左对齐ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Each alignment handler writes a code under "对齐方式", the same key that SetFormat reads
             // back through ReadIniTextAlign.
@@ -446,39 +446,37 @@ namespace MyProject
             Class_Function.WriteIni(str, "对齐方式", "中右");
         }
 
-        private void 垂直居左水平居左ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 垂直居上水平居左ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             lab.TextAlign = ContentAlignment.TopLeft;
             Class_Function.WriteIni(str, "对齐方式", "上左");
         }
 
-        private void 直居左水平居右ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 垂直居上水平居中ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The menu text for this item is "top centre", and this handler sets TopCenter.
             lab.TextAlign = ContentAlignment.TopCenter;
             Class_Function.WriteIni(str, "对齐方式", "上中");
         }
 
-        private void 直居左水平居左ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 垂直居上水平居右ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The menu text for this item is "top right", and this handler sets TopRight.
             lab.TextAlign = ContentAlignment.TopRight;
             Class_Function.WriteIni(str, "对齐方式", "上右");
         }
 
-        private void 垂直居右水平居左ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 垂直居下水平居左ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             lab.TextAlign = ContentAlignment.BottomLeft;
             Class_Function.WriteIni(str, "对齐方式", "下左");
         }
 
-        private void 垂直居右水平居中ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 垂直居下水平居中ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             lab.TextAlign = ContentAlignment.BottomCenter;
             Class_Function.WriteIni(str, "对齐方式", "下中");
         }
 
-        private void 垂直居右水平居右ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 垂直居下水平居右ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             lab.TextAlign = ContentAlignment.BottomRight;
             Class_Function.WriteIni(str, "对齐方式", "下右");
