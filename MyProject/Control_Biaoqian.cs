@@ -84,7 +84,7 @@ namespace MyProject
             }
         }
 
-        string str;
+        string str_section;
         bool _bool_Edit = false;
         /// <summary>
         /// 是否可编辑
@@ -169,19 +169,20 @@ namespace MyProject
         /// <summary>
         /// 设置格式
         /// </summary>
-        /// <param name="strr">对象名字</param>
-        public void SetFormat(string strr)
+        /// <param name="section">对象名字</param>
+        public void SetFormat(string section)
         {
             try
             {
-                // Tag and str are updated before the visibility check, so a hidden control still
-                // gets the new section name that its menu handlers write to.
-                this.Tag = strr;
-                str = strr;
+                // Tag and str_section are updated before the visibility check, so a hidden control
+                // still gets the new section name that its menu handlers write to.
+                this.Tag = section;
+                str_section = section;
 
-                // s is built from the tag captured at Load, not from strr, so the fallback section
-                // keeps the tag this control started with even after Tag is reassigned above.
-                string s = str_tag + MyModule.Str_huanjiename + MyModule.Str_childhuanjiename;
+                // str_fallback is built from the tag captured at Load, not from section, so the
+                // fallback section keeps the tag this control started with even after Tag is
+                // reassigned above.
+                string str_fallback = str_tag + MyModule.Str_huanjiename + MyModule.Str_childhuanjiename;
                 if (this.Visible == false)
                 {
                     return;
@@ -194,7 +195,7 @@ namespace MyProject
                 {
                     if (!Class_Function.SetPhoto(this, str_id, "背景图片"))
                     {
-                        BackColor = Class_Function.ReadIniColor(str, "背景颜色", "White");
+                        BackColor = Class_Function.ReadIniColor(str_section, "背景颜色", "White");
                     }
                     else
                     {
@@ -237,10 +238,10 @@ namespace MyProject
                     }
                 }
 
-                int int_left = Class_Function.ReadIniInt(str, "left", s, this.Left);//因为旧版本是用this.name做标签名，没有区分华纳名，所以如果读取不到，就用旧版本读一下
-                int int_top = Class_Function.ReadIniInt(str, "top", s, this.Top);//因为旧版本是用this.name做标签名，没有区分华纳名，所以如果读取不到，就用旧版本读一下
-                int int_width = Class_Function.ReadIniInt(str, "width", s, this.Width);//因为旧版本是用this.name做标签名，没有区分华纳名，所以如果读取不到，就用旧版本读一下
-                int int_height = Class_Function.ReadIniInt(str, "height", s, this.Height);//因为旧版本是用this.name做标签名，没有区分华纳名，所以如果读取不到，就用旧版本读一下
+                int int_left = Class_Function.ReadIniInt(str_section, "left", str_fallback, this.Left);//因为旧版本是用this.name做标签名，没有区分华纳名，所以如果读取不到，就用旧版本读一下
+                int int_top = Class_Function.ReadIniInt(str_section, "top", str_fallback, this.Top);//因为旧版本是用this.name做标签名，没有区分华纳名，所以如果读取不到，就用旧版本读一下
+                int int_width = Class_Function.ReadIniInt(str_section, "width", str_fallback, this.Width);//因为旧版本是用this.name做标签名，没有区分华纳名，所以如果读取不到，就用旧版本读一下
+                int int_height = Class_Function.ReadIniInt(str_section, "height", str_fallback, this.Height);//因为旧版本是用this.name做标签名，没有区分华纳名，所以如果读取不到，就用旧版本读一下
                 int int_x = Class_Function.ReadIniInt("分辨率", "x", "1366");
                 int int_y = Class_Function.ReadIniInt("分辨率", "y", "768");
                 // Sizes are clamped before positions because the position correction uses the
@@ -280,9 +281,9 @@ namespace MyProject
                 // unchanged. A failure in the colour, font or alignment reads below still leaves
                 // the new bounds applied.
                 this.SetBounds(int_left, int_top, int_width, int_height);
-                lab.ForeColor = Class_Function.ReadIniColor(str, "颜色", s, ForeColor);
-                lab.Font = Class_Function.ReadIniFont(str, "字体", s, Font);
-                lab.TextAlign = Class_Function.ReadIniTextAlign(str, "对齐方式", s, lab.TextAlign);
+                lab.ForeColor = Class_Function.ReadIniColor(str_section, "颜色", str_fallback, ForeColor);
+                lab.Font = Class_Function.ReadIniFont(str_section, "字体", str_fallback, Font);
+                lab.TextAlign = Class_Function.ReadIniTextAlign(str_section, "对齐方式", str_fallback, lab.TextAlign);
 
             }
             catch (Exception ex)
@@ -292,15 +293,15 @@ namespace MyProject
                 MessageBox.Show(ex.Message, "提示！");
             }
         }
-        public void SetFormat(string str1, string str2)
+        public void SetFormat(string section, string fallbackSuffix)
         {
             try
             {
-                // s must be read from Tag before Tag is overwritten with str1 two lines below;
-                // swapping the order would build the fallback section from str1.
-                string s = this.Tag.ToString() + str2;
-                str = str1;
-                this.Tag = str1;
+                // str_fallback must be read from Tag before Tag is overwritten with section two lines
+                // below; swapping the order would build the fallback section from section.
+                string str_fallback = this.Tag.ToString() + fallbackSuffix;
+                str_section = section;
+                this.Tag = section;
                 if (this.Visible == false)
                 {
                     return;
@@ -310,7 +311,7 @@ namespace MyProject
                 {
                     if (!Class_Function.SetPhoto(this, str_id, "背景图片"))
                     {
-                        BackColor = Class_Function.ReadIniColor(str, "背景颜色", "White");
+                        BackColor = Class_Function.ReadIniColor(str_section, "背景颜色", "White");
                     }
                     else
                     {
@@ -353,10 +354,10 @@ namespace MyProject
                     }
                 }
 
-                int int_left = Class_Function.ReadIniInt(str1, "left", s, this.Left);//因为旧版本是用this.name做标签名，没有区分华纳名，所以如果读取不到，就用旧版本读一下
-                int int_top = Class_Function.ReadIniInt(str1, "top", s, this.Top);//因为旧版本是用this.name做标签名，没有区分华纳名，所以如果读取不到，就用旧版本读一下
-                int int_width = Class_Function.ReadIniInt(str1, "width", s, this.Width);//因为旧版本是用this.name做标签名，没有区分华纳名，所以如果读取不到，就用旧版本读一下
-                int int_height = Class_Function.ReadIniInt(str1, "height", s, this.Height);//因为旧版本是用this.name做标签名，没有区分华纳名，所以如果读取不到，就用旧版本读一下
+                int int_left = Class_Function.ReadIniInt(section, "left", str_fallback, this.Left);//因为旧版本是用this.name做标签名，没有区分华纳名，所以如果读取不到，就用旧版本读一下
+                int int_top = Class_Function.ReadIniInt(section, "top", str_fallback, this.Top);//因为旧版本是用this.name做标签名，没有区分华纳名，所以如果读取不到，就用旧版本读一下
+                int int_width = Class_Function.ReadIniInt(section, "width", str_fallback, this.Width);//因为旧版本是用this.name做标签名，没有区分华纳名，所以如果读取不到，就用旧版本读一下
+                int int_height = Class_Function.ReadIniInt(section, "height", str_fallback, this.Height);//因为旧版本是用this.name做标签名，没有区分华纳名，所以如果读取不到，就用旧版本读一下
                 int int_x = Class_Function.ReadIniInt("分辨率", "x", "1366");
                 int int_y = Class_Function.ReadIniInt("分辨率", "y", "768");
                 if (int_width >= int_x)
@@ -384,9 +385,9 @@ namespace MyProject
                     int_top = 0;
                 }
                 this.SetBounds(int_left, int_top, int_width, int_height);
-                lab.ForeColor = Class_Function.ReadIniColor(str1, "颜色", s, ForeColor);
-                lab.Font = Class_Function.ReadIniFont(str1, "字体", s, Font);
-                lab.TextAlign = Class_Function.ReadIniTextAlign(str1, "对齐方式", s, lab.TextAlign);
+                lab.ForeColor = Class_Function.ReadIniColor(section, "颜色", str_fallback, ForeColor);
+                lab.Font = Class_Function.ReadIniFont(section, "字体", str_fallback, Font);
+                lab.TextAlign = Class_Function.ReadIniTextAlign(section, "对齐方式", str_fallback, lab.TextAlign);
 
             }
             catch (Exception ex)
@@ -400,12 +401,12 @@ namespace MyProject
 
         private void 设置字体ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Class_Function.SetFont(str, "字体", lab);
+            Class_Function.SetFont(str_section, "字体", lab);
         }
 
         private void 设置颜色ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Class_Function.SetColor(str, "颜色", lab);
+            Class_Function.SetColor(str_section, "颜色", lab);
         }
 
         private void 设置背景图片ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -423,7 +424,7 @@ namespace MyProject
             // Clearing the picture and re-running SetFormat makes the control fall back to the
             // stored background colour.
             Class_Function.SetNullImage(this, str_id, "背景图片", false);
-            SetFormat(str);
+            SetFormat(str_section);
         }
 
         private void 左对齐ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -431,65 +432,65 @@ namespace MyProject
             // Each alignment handler writes a code under "对齐方式", the same key that SetFormat reads
             // back through ReadIniTextAlign.
             lab.TextAlign = ContentAlignment.MiddleLeft;
-            Class_Function.WriteIni(str, "对齐方式", "中左");
+            Class_Function.WriteIni(str_section, "对齐方式", "中左");
         }
 
         private void 居中ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             lab.TextAlign = ContentAlignment.MiddleCenter;
-            Class_Function.WriteIni(str, "对齐方式", "中中");
+            Class_Function.WriteIni(str_section, "对齐方式", "中中");
         }
 
         private void 右对齐ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             lab.TextAlign = ContentAlignment.MiddleRight;
-            Class_Function.WriteIni(str, "对齐方式", "中右");
+            Class_Function.WriteIni(str_section, "对齐方式", "中右");
         }
 
         private void 垂直居上水平居左ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             lab.TextAlign = ContentAlignment.TopLeft;
-            Class_Function.WriteIni(str, "对齐方式", "上左");
+            Class_Function.WriteIni(str_section, "对齐方式", "上左");
         }
 
         private void 垂直居上水平居中ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             lab.TextAlign = ContentAlignment.TopCenter;
-            Class_Function.WriteIni(str, "对齐方式", "上中");
+            Class_Function.WriteIni(str_section, "对齐方式", "上中");
         }
 
         private void 垂直居上水平居右ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             lab.TextAlign = ContentAlignment.TopRight;
-            Class_Function.WriteIni(str, "对齐方式", "上右");
+            Class_Function.WriteIni(str_section, "对齐方式", "上右");
         }
 
         private void 垂直居下水平居左ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             lab.TextAlign = ContentAlignment.BottomLeft;
-            Class_Function.WriteIni(str, "对齐方式", "下左");
+            Class_Function.WriteIni(str_section, "对齐方式", "下左");
         }
 
         private void 垂直居下水平居中ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             lab.TextAlign = ContentAlignment.BottomCenter;
-            Class_Function.WriteIni(str, "对齐方式", "下中");
+            Class_Function.WriteIni(str_section, "对齐方式", "下中");
         }
 
         private void 垂直居下水平居右ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             lab.TextAlign = ContentAlignment.BottomRight;
-            Class_Function.WriteIni(str, "对齐方式", "下右");
+            Class_Function.WriteIni(str_section, "对齐方式", "下右");
         }
 
         private void 设置背景颜色ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The picture has to be cleared, because otherwise SetFormat would find it again and
             // force the background to transparent, hiding the chosen colour.
-            if (Class_Function.SetColor(str, "背景颜色", this) == true)
+            if (Class_Function.SetColor(str_section, "背景颜色", this) == true)
             {
                 Class_Function.SetNullImage(this, str_id, "背景图片", false);
-                SetFormat(str);
+                SetFormat(str_section);
             }
         }
 
@@ -497,9 +498,9 @@ namespace MyProject
         {
             // Transparent is stored as an invariant string so that ReadIniColor can read it back
             // as the background colour.
-            Class_Function.WriteIni(str, "背景颜色", new ColorConverter().ConvertToInvariantString(Color.Transparent));
+            Class_Function.WriteIni(str_section, "背景颜色", new ColorConverter().ConvertToInvariantString(Color.Transparent));
             Class_Function.SetNullImage(this, str_id, "背景图片", false);
-            SetFormat(str);
+            SetFormat(str_section);
         }
         #endregion
 
