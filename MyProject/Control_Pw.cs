@@ -67,11 +67,9 @@ namespace MyProject
                 this.button1.Visible = false;
                 this.Lb_Name.Visible = true;
                 this.Str_name = text;
-                MyModule local1 = this.MyMc;
                 // Doubling single quotes keeps a name containing an apostrophe inside the SQL
                 // literal. ID is an int and is appended as is.
-                object[] objArray1 = new object[4] { "update 环节设置 set 别名='", text.Replace("'", "''"), "' where id=", this.ID };
-                local1.getsqlcom(string.Concat(objArray1));
+                this.MyMc.getsqlcom("update 环节设置 set 别名='" + text.Replace("'", "''") + "' where id=" + this.ID);
             }
         }
 
@@ -83,46 +81,46 @@ namespace MyProject
         {
             if (!this.Bool_Edit)
             {
-                DataTable local1 = this.MyMc.getDataTable("select * from 环节设置 where id=" + this.ID);
-                if (local1.Rows.Count > 0)
+                DataTable dt = this.MyMc.getDataTable("select * from 环节设置 where id=" + this.ID);
+                if (dt.Rows.Count > 0)
                 {
-                    DataRow local2 = local1.Rows[0];
-                    MyModule.Str_huanjiename = local2["名称"].ToString();
-                    MyModule.bool_guize = bool.Parse(local2["是否显示规则"].ToString());
-                    MyModule.str_guize = local2["规则"].ToString();
-                    MyModule.bool_child = bool.Parse(local2["子环节"].ToString());
+                    DataRow row = dt.Rows[0];
+                    MyModule.Str_huanjiename = row["名称"].ToString();
+                    MyModule.bool_guize = bool.Parse(row["是否显示规则"].ToString());
+                    MyModule.str_guize = row["规则"].ToString();
+                    MyModule.bool_child = bool.Parse(row["子环节"].ToString());
                     // Only a round without sub-rounds reads its 系统设置 row. If no row matches, the
                     // method returns and the event is not raised.
                     if (!MyModule.bool_child)
                     {
-                        local1 = this.MyMc.getDataTable("select * from 系统设置 where 环节名称='" + MyModule.Str_huanjiename.Replace("'", "''") + "'");
-                        if (local1.Rows.Count <= 0)
+                        dt = this.MyMc.getDataTable("select * from 系统设置 where 环节名称='" + MyModule.Str_huanjiename.Replace("'", "''") + "'");
+                        if (dt.Rows.Count <= 0)
                         {
                             return;
                         }
-                        local2 = local1.Rows[0];
-                        MyModule.Str_childhuanjiename = local2["名称"].ToString();
-                        MyModule.bool_rand = bool.Parse(local2["是否随机"].ToString());
-                        MyModule.bool_choose = bool.Parse(local2["是否显示答题卡"].ToString());
-                        MyModule.bool_time = bool.Parse(local2["是否倒计时"].ToString());
-                        MyModule.bool_chou = bool.Parse(local2["抽题"].ToString());
-                        MyModule.dou_fz = double.Parse(local2["分值"].ToString());
+                        row = dt.Rows[0];
+                        MyModule.Str_childhuanjiename = row["名称"].ToString();
+                        MyModule.bool_rand = bool.Parse(row["是否随机"].ToString());
+                        MyModule.bool_choose = bool.Parse(row["是否显示答题卡"].ToString());
+                        MyModule.bool_time = bool.Parse(row["是否倒计时"].ToString());
+                        MyModule.bool_chou = bool.Parse(row["抽题"].ToString());
+                        MyModule.dou_fz = double.Parse(row["分值"].ToString());
                         // Time and timing mode are refreshed only when the countdown is on.
                         // Otherwise the previous round's values stay. Empty cells fall back to 30
                         // and 1.
                         if (MyModule.bool_time)
                         {
-                            if (!string.IsNullOrEmpty(local2["时间"].ToString()))
+                            if (!string.IsNullOrEmpty(row["时间"].ToString()))
                             {
-                                MyModule.int_time = int.Parse(local2["时间"].ToString());
+                                MyModule.int_time = int.Parse(row["时间"].ToString());
                             }
                             else
                             {
                                 MyModule.int_time = 30;
                             }
-                            if (!string.IsNullOrEmpty(local2["计时模式"].ToString()))
+                            if (!string.IsNullOrEmpty(row["计时模式"].ToString()))
                             {
-                                MyModule.int_timestyle = int.Parse(local2["计时模式"].ToString());
+                                MyModule.int_timestyle = int.Parse(row["计时模式"].ToString());
                             }
                             else
                             {
@@ -453,43 +451,43 @@ namespace MyProject
                 Size size = MyModule.size;
                 this.Tag = this.xuhao.ToString();
                 // Default x centres the button: (1366 − 276) / 2 = 545.
-                int x = Class_Function.ReadIniInt("选择按钮", ("left" + this.xuhao), (((size.Width - this.Width) / 2)).ToString());
+                int x = Class_Function.ReadIniInt("选择按钮", "left" + this.xuhao, ((size.Width - this.Width) / 2).ToString());
                 // Default y stacks buttons by index: 200 + 71 × 2 = 342 for xuhao 2.
-                int y = Class_Function.ReadIniInt("选择按钮", ("top" + this.xuhao), ((200 + (this.Height * this.xuhao))).ToString());
+                int y = Class_Function.ReadIniInt("选择按钮", "top" + this.xuhao, (200 + this.Height * this.xuhao).ToString());
                 // Width and height keys have no index, so every button shares one size.
-                int num3 = Class_Function.ReadIniInt("选择按钮", "width", this.Width.ToString());
-                int num4 = Class_Function.ReadIniInt("选择按钮", "height", this.Height.ToString());
-                int num5 = Class_Function.ReadIniInt("分辨率", "x", "1366");
-                int num6 = Class_Function.ReadIniInt("分辨率", "y", "768");
+                int int_width = Class_Function.ReadIniInt("选择按钮", "width", this.Width.ToString());
+                int int_height = Class_Function.ReadIniInt("选择按钮", "height", this.Height.ToString());
+                int int_x = Class_Function.ReadIniInt("分辨率", "x", "1366");
+                int int_y = Class_Function.ReadIniInt("分辨率", "y", "768");
                 // An oversized button shrinks to 75% of the resolution: 1366 × 0.75 = 1024.5,
                 // which Convert rounds to 1024.
-                if (num3 >= num5)
+                if (int_width >= int_x)
                 {
-                    num3 = Convert.ToInt32((double) (num5 * 0.75));
+                    int_width = Convert.ToInt32(int_x * 0.75);
                 }
-                if (num4 >= num6)
+                if (int_height >= int_y)
                 {
-                    num4 = Convert.ToInt32((double) (num6 * 0.75));
+                    int_height = Convert.ToInt32(int_y * 0.75);
                 }
                 // Only a left edge past the screen is pulled back. The button then ends flush with
                 // the right edge.
-                if (x > num5)
+                if (x > int_x)
                 {
-                    x = num5 - num3;
+                    x = int_x - int_width;
                 }
                 if (x < 0)
                 {
                     x = 0;
                 }
-                if (y > num6)
+                if (y > int_y)
                 {
-                    y = num6 - num4;
+                    y = int_y - int_height;
                 }
                 if (y < 0)
                 {
                     y = 0;
                 }
-                this.SetBounds(x, y, num3, num4);
+                this.SetBounds(x, y, int_width, int_height);
                 this.Lb_Name.ForeColor = Class_Function.ReadIniColor("选择按钮", "颜色", "Black");
                 this.Lb_Name.Font = Class_Function.ReadIniFont("选择按钮", "字体", "微软雅黑, 14pt, style=Bold");
             }
