@@ -106,7 +106,7 @@ namespace MyProject
             this.Lb_Name.Size = new System.Drawing.Size(240, 63);
             this.Lb_Name.TabIndex = 0;
             this.Lb_Name.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.Lb_Name.Click += new System.EventHandler(this.Control_Pw_Click);
+            this.Lb_Name.Click += new System.EventHandler(this.BasicControl_Click);
             // 
             // 设置姓名字体ToolStripMenuItem
             // 
@@ -182,7 +182,7 @@ namespace MyProject
             this.Name = "BasicControl";
             this.Padding = new System.Windows.Forms.Padding(12);
             this.Size = new System.Drawing.Size(264, 87);
-            this.Click += new System.EventHandler(this.Control_Pw_Click);
+            this.Click += new System.EventHandler(this.BasicControl_Click);
             this.Enter += new System.EventHandler(this.BasicControl_Enter);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.BasicControl_KeyPress);
             this.Leave += new System.EventHandler(this.BasicControl_Leave);

@@ -282,7 +282,7 @@ namespace MyProject
         /// <summary>
         /// 自定义用户完成点击功能
         /// </summary>
-        public void Control_Pw_Click(object sender, EventArgs e)
+        public void BasicControl_Click(object sender, EventArgs e)
         {
             // In edit mode a click only drags. No rules load and no event fires.
             if (Bool_Edit)
@@ -355,7 +355,7 @@ namespace MyProject
             // Enter acts as a click only once loading has finished.
             if (e.KeyChar == '\r' && MyModule.bool_isload)
             {
-                Control_Pw_Click(sender, e);
+                BasicControl_Click(sender, e);
             }
         }
     }

@@ -160,7 +160,7 @@ namespace MyProject
             this.Padding = new System.Windows.Forms.Padding(5, 12, 5, 12);
             this.Size = new System.Drawing.Size(134, 143);
             this.Tag = "代表队";
-            this.Load += new System.EventHandler(this.Control_Pw_Load);
+            this.Load += new System.EventHandler(this.Control_Score_Load);
             this.panel2.ResumeLayout(false);
             this.contextMenuStrip1.ResumeLayout(false);
             this.panel1.ResumeLayout(false);

@@ -16,7 +16,7 @@ namespace MyProject
         public string str_biaoshi;
         private bool _bool_Edit = false;
         private Class_Move move;
-        private void Control_Pw_Load(object sender, EventArgs e)
+        private void Control_Score_Load(object sender, EventArgs e)
         {
             move = new Class_Move(ParentForm);
         }

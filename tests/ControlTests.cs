@@ -63,7 +63,7 @@ public class ControlTests
         Fresh.Db.getsqlcom("delete from 系统设置");
 
         pw.Control_Pw_Click(pw, EventArgs.Empty);
-        child.Control_Pw_Click(child, EventArgs.Empty);
+        child.BasicControl_Click(child, EventArgs.Empty);
 
         Assert.Equal(0, raised);
         Assert.Equal("抢答题", MyModule.Str_huanjiename);
@@ -78,7 +78,7 @@ public class ControlTests
         int raised = 0;
         child.UserControlBtnClicked += (s, e) => raised++;
 
-        child.Control_Pw_Click(child, EventArgs.Empty);
+        child.BasicControl_Click(child, EventArgs.Empty);
 
         Assert.Equal(1, raised);
         Assert.Equal("第二轮", MyModule.Str_childhuanjiename);

@@ -122,7 +122,7 @@ public class ProgramTests
         Assert.True(rule.Visible);
         Assert.Equal("必答题规则", rule.lab.Text);
 
-        childs[1].Control_Pw_Click(childs[1], EventArgs.Empty);
+        childs[1].BasicControl_Click(childs[1], EventArgs.Empty);
         Assert.Equal("必'答题 第二轮 20分", window.Text);
 
         Control_Score score = window.Controls.OfType<Control_Score>().Single(team => team.Str_name == "3号代表队");
