@@ -46,12 +46,12 @@ namespace MyProject
             this.axwmp.Location = new Point(-3, 2);
             this.axwmp.Name = "axwmp";
             this.axwmp.OcxState = (AxHost.State) resources.GetObject("axwmp.OcxState");
-            this.axwmp.Size = new Size(0x11c, 0xf7);
+            this.axwmp.Size = new Size(284, 247);
             this.axwmp.TabIndex = 0;
             this.axwmp.PlayStateChange += new _WMPOCXEvents_PlayStateChangeEventHandler(this.axwmp_PlayStateChange);
             base.AutoScaleDimensions = new SizeF(6F, 12F);
             base.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(0x11c, 0x105);
+            this.ClientSize = new Size(284, 261);
             base.Controls.Add(this.axwmp);
             base.DoubleBuffered = true;
             base.FormBorderStyle = FormBorderStyle.None;
