@@ -176,7 +176,7 @@ namespace MyProject
                 {
                     if (!string.IsNullOrEmpty(_str_answer))
                     {
-                        lab_answer.Text = _str_answer.ToString();
+                        lab_answer.Text = _str_answer;
                     }
                     else
                     {
