@@ -32,11 +32,11 @@ namespace InstallCompenent
             // path below appends to this prefix.
             string assemblyPath = executableAssembly.Location.Remove(executableAssembly.Location.LastIndexOf(System.IO.Path.DirectorySeparatorChar))+System.IO.Path.DirectorySeparatorChar;
 
+            string appPath = assemblyPath + "dbquizshowsystem.exe";
             // The app is started before the file type is registered, and Process.Start does not
             // wait for it to exit.
-            Process.Start(assemblyPath + "dbquizshowsystem.exe");
+            Process.Start(appPath);
 
-            string appPath = assemblyPath + "dbquizshowsystem.exe";
             // Quoted, so a path with spaces stays one program path and one file argument.
             string command = "\"" + appPath + "\" \"%1\"";
             string extension = ".lls";
